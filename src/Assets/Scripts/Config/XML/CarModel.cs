@@ -1,0 +1,17 @@
+using UnityEngine;
+using System;
+
+
+[Serializable]
+public class CarModel {
+	
+	public bool unLock;
+	
+	public string carName=string.Empty;
+	public string life=string.Empty;
+	public string aSpeed=string.Empty;
+	public string maxSpeed=string.Empty;
+	public string control=string.Empty;
+	public string price=string.Empty;
+	
+}
