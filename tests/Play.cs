@@ -18,5 +18,59 @@ static class Play
 		File.Delete(file);
 		Engine.PrefsFile = file;
 		carDefaults.SetValue(null, defaults.Clone());
+		Player.coins = Player.items = 0;
+		Player.ratio = 0.1f;
+		Pause.isEnabled = false;
+		SoundsManager.isSoundPlay = Controller.isControlAble = true;
+		Engine.quit = false;
+		Engine.touch = null;
+		Engine.acceleration = Vector3.zero;
+		foreach (KeyCode key in System.Enum.GetValues(typeof(KeyCode))) Engine.Hold(key, false);
+	}
+
+	public static void Start(int level, int car = 1, bool android = false)
+	{
+		Fresh();
+		CarShower.selecetIndex = car;
+		Engine.platform = android ? RuntimePlatform.Android : RuntimePlatform.LinuxPlayer;
+		Levels.Register();
+		Engine.Load(level);
+	}
+
+	// A race with that car, run until it has started, with the traffic moved far ahead.
+	public static Transform Race(int car = 1, bool android = false)
+	{
+		Start(2, car, android);
+		Do("frames 245");
+		for (int i = 1; i <= 6; i++) Place("Enemy" + i, 0, 5000 + 100 * i);
+		return Find("Player").transform;
+	}
+
+	public static void Do(params string[] commands)
+	{
+		foreach (string command in commands) Program.Command(command);
+	}
+
+	public static GameObject Find(string name) { return GameObject.Find(name); }
+
+	public static string Text(string name) { return Find(name).GetComponent<UILabel>().text; }
+
+	// Puts an object of the level dz ahead of the car and dx beside it, at its own height.
+	public static void Place(string name, float dx, float dz)
+	{
+		Vector3 car = Find("Player").transform.position;
+		Transform t = Find(name).transform;
+		t.position = new Vector3(car.x + dx, t.position.y, car.z + dz);
+	}
+
+	// What the game printed while doing that.
+	public static string Output(System.Action act)
+	{
+		TextWriter stdout = System.Console.Out;
+		StringWriter text = new StringWriter();
+		System.Console.SetOut(text);
+		try { act(); }
+		finally { System.Console.SetOut(stdout); }
+		return text.ToString();
 	}
 }
