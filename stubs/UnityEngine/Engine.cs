@@ -49,7 +49,8 @@ namespace UnityEngine
 			foreach (GameObject g in Tree(go)) { objects.Remove(g); g.inLevel = false; }
 		}
 
-		// Destroys the level's objects and builds the registered level, then wakes its active objects.
+		// Destroys the level's objects and builds the registered level, then wakes its active objects
+		// and starts them, as Unity does before the new level's first frame, in which input may come.
 		public static void Load(int index)
 		{
 			foreach (GameObject g in objects) Kill(g);
@@ -61,6 +62,7 @@ namespace UnityEngine
 			building = false;
 			foreach (GameObject g in objects.ToArray())
 				if (Asleep(g)) Wake(g);
+			StartAll();
 		}
 
 		public static void Frames(int n) { for (int i = 0; i < n && !quit; i++) Frame(); }
@@ -68,8 +70,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Physics();
-			foreach (MonoBehaviour b in Behaviours(false))
-				if (!b.started && Live(b)) { b.started = true; Call(b, "Start"); }
+			StartAll();
 			Broadcast("Update");
 			foreach (Routine r in routines.ToArray())
 				if (routines.Contains(r) && r.frame < frameCount && Time.time >= r.until) Step(r);
@@ -82,6 +83,12 @@ namespace UnityEngine
 			if (pendingLevel.HasValue) { int next = pendingLevel.Value; pendingLevel = null; Load(next); }
 			frameCount++;
 			down.Clear();
+		}
+
+		static void StartAll()
+		{
+			foreach (MonoBehaviour b in Behaviours(false))
+				if (!b.started && Live(b)) { b.started = true; Call(b, "Start"); }
 		}
 
 		internal static void LoadLevel(int index) { pendingLevel = index; }
