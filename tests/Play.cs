@@ -11,12 +11,10 @@ static class Play
 	static readonly FieldInfo carDefaults = typeof(GameConfig).GetField("localData", BindingFlags.NonPublic | BindingFlags.Static);
 	static readonly string[] defaults = (string[])((string[])carDefaults.GetValue(null)).Clone();
 
-	// No saved preferences, and the scripts' static state as at launch.
-	public static void Fresh()
+	// The next launch: what was saved stays, the scripts' static state is as at launch.
+	public static void Relaunch()
 	{
-		string file = Path.Combine(Path.GetTempPath(), "racer-tests-prefs.txt");
-		File.Delete(file);
-		Engine.PrefsFile = file;
+		Engine.PrefsFile = Path.Combine(Path.GetTempPath(), "racer-tests-prefs.txt");
 		carDefaults.SetValue(null, defaults.Clone());
 		Player.coins = Player.items = 0;
 		Player.ratio = 0.1f;
@@ -28,9 +26,21 @@ static class Play
 		foreach (KeyCode key in System.Enum.GetValues(typeof(KeyCode))) Engine.Hold(key, false);
 	}
 
+	// A first launch: nothing saved.
+	public static void Fresh()
+	{
+		File.Delete(Path.Combine(Path.GetTempPath(), "racer-tests-prefs.txt"));
+		Relaunch();
+	}
+
 	public static void Start(int level, int car = 1, bool android = false)
 	{
 		Fresh();
+		Load(level, car, android);
+	}
+
+	public static void Load(int level, int car = 1, bool android = false)
+	{
 		CarShower.selecetIndex = car;
 		Engine.platform = android ? RuntimePlatform.Android : RuntimePlatform.LinuxPlayer;
 		Levels.Register();
@@ -52,6 +62,8 @@ static class Play
 	}
 
 	public static GameObject Find(string name) { return GameObject.Find(name); }
+
+	public static bool Playing(string name) { return Find(name).GetComponent<AudioSource>().isPlaying; }
 
 	public static string Text(string name) { return Find(name).GetComponent<UILabel>().text; }
 

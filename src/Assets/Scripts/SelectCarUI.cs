@@ -99,9 +99,9 @@ public class SelectCarUI : MonoBehaviour {
 		Debug.Log("carData="+carData.ToString());
 		
 		ACC_label.transform.localScale=new Vector3(int.Parse(carData.aSpeed)*45,25,1);
-		SPD_label.transform.localScale=new Vector3(int.Parse(carData.aSpeed)*45,25,1);
-		LIFE_label.transform.localScale=new Vector3(int.Parse(carData.aSpeed)*45,25,1);
-		CTRL_label.transform.localScale=new Vector3(int.Parse(carData.aSpeed)*45,25,1);
+		SPD_label.transform.localScale=new Vector3(int.Parse(carData.maxSpeed)*45,25,1);
+		LIFE_label.transform.localScale=new Vector3(int.Parse(carData.life)*45,25,1);
+		CTRL_label.transform.localScale=new Vector3(int.Parse(carData.control)*45,25,1);
 		
 		CoinNum_label.text = PlayerPrefs.GetInt("coins")+string.Empty;
 		Price_label.text = (AssetsManager.carIsLock(CarShower.selecetIndex) == true) ? "OWNED" :  string.Empty+carData.price;
