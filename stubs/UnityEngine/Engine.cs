@@ -69,14 +69,14 @@ namespace UnityEngine
 
 		public static void Frame()
 		{
-			Physics();
 			StartAll();
 			Broadcast("Update");
 			foreach (Routine r in routines.ToArray())
-				if (routines.Contains(r) && r.frame < frameCount && Time.time >= r.until) Step(r);
+				if (routines.Contains(r) && r.frame < frameCount && Time.time + 0.0001f >= r.until) Step(r);
 			Broadcast("LateUpdate");
 			Broadcast("OnGUI");
 			guiPress = null;
+			Physics();
 			foreach (GameObject g in doomed)
 				foreach (GameObject d in Tree(g)) { Kill(d); objects.Remove(d); }
 			doomed.Clear();
@@ -190,6 +190,8 @@ namespace UnityEngine
 		}
 
 		// OnTriggerEnter to both sides when the boxes of two enabled colliders, one a trigger, begin to overlap.
+		// It runs after the frame's scripts, at the frame's time: Unity's physics step, at the start of the next
+		// frame, runs at a fixed time that lags that frame's time.
 		static void Physics()
 		{
 			List<Collider> all = objects.Where(g => g.active).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled).ToList();
