@@ -18,6 +18,7 @@ static class Play
 		carDefaults.SetValue(null, defaults.Clone());
 		Player.coins = Player.items = 0;
 		Player.ratio = 0.1f;
+		ItemManager.itemObject = null;
 		Pause.isEnabled = false;
 		SoundsManager.isSoundPlay = Controller.isControlAble = true;
 		Engine.quit = false;
@@ -52,7 +53,7 @@ static class Play
 	{
 		Start(2, car, android);
 		Do("frames 245");
-		for (int i = 1; i <= 6; i++) Place("Enemy" + i, 0, 5000 + 100 * i);
+		for (int i = 1; i <= 6; i++) Place("Enemy" + i, 0, 20000 + 1000 * i);
 		return Find("Player").transform;
 	}
 
