@@ -151,7 +151,12 @@ public class RaceTests
 		Play.Do("frames 10");
 		Assert.Equal(1, Player.life);
 		Assert.NotEqual(car.position.x, Play.Find("Enemy1").transform.position.x);
-		Play.Do("frames 900");
+		Play.Do("frames 680");
+		Assert.Null(Play.Find("itemIcon3"));
+		Play.Do("frames 60");
+		Assert.NotNull(Play.Find("itemIcon3"));
+		Assert.True(Player.powerup_invincible);
+		Play.Do("frames 160");
 		Assert.False(Player.powerup_invincible || On("tail"));
 		Assert.Null(Play.Find("itemIcon3"));
 		Take(items.Xitie);
@@ -252,6 +257,8 @@ public class RaceTests
 		Assert.Equal(new[] { score + "", Player.distance + "", "1" }, new[] { Play.Text("score"), Play.Text("distance"), Play.Text("coins") });
 		Assert.Equal(score, PlayerPrefs.GetInt("top0"));
 		Assert.Equal(score, PlayerPrefs.GetInt("lastScore"));
+		Play.Do("click Pause");
+		Assert.Null(Play.Find("Resume"));
 		Play.Do("click Again");
 		Assert.Null(Play.Find("Again"));
 		Assert.Equal(Constant.State_Ready, Player.gameState);
