@@ -76,13 +76,22 @@ namespace UnityEngine
 			Broadcast("LateUpdate");
 			Broadcast("OnGUI");
 			guiPress = null;
+			Flush();
 			Physics();
-			foreach (GameObject g in doomed)
-				foreach (GameObject d in Tree(g)) { Kill(d); objects.Remove(d); }
-			doomed.Clear();
+			Flush();
 			if (pendingLevel.HasValue) { int next = pendingLevel.Value; pendingLevel = null; Load(next); }
 			frameCount++;
 			down.Clear();
+		}
+
+		static void Flush()
+		{
+			foreach (GameObject g in doomed)
+			{
+				foreach (GameObject d in Tree(g)) { Kill(d); objects.Remove(d); }
+				if (g.transform.parent != null) g.transform.parent.children.Remove(g.transform);
+			}
+			doomed.Clear();
 		}
 
 		static void StartAll()
@@ -122,11 +131,13 @@ namespace UnityEngine
 		// Awake once, then OnEnable, for each behaviour of an object that has become active in the level.
 		static void Wake(GameObject g)
 		{
-			foreach (MonoBehaviour b in g.components.ToArray().OfType<MonoBehaviour>())
-			{
-				if (!b.awoken) { b.awoken = true; Call(b, "Awake"); }
-				Call(b, "OnEnable");
-			}
+			foreach (MonoBehaviour b in g.components.ToArray().OfType<MonoBehaviour>()) Wake(b);
+		}
+
+		static void Wake(MonoBehaviour b)
+		{
+			if (!b.awoken) { b.awoken = true; Call(b, "Awake"); }
+			Call(b, "OnEnable");
 		}
 
 		// Active, and not yet woken by an activation that came first.
@@ -134,7 +145,7 @@ namespace UnityEngine
 
 		internal static void Added(Component c)
 		{
-			if (!building && c is MonoBehaviour && c.gameObject.inLevel && c.gameObject.active) Wake(c.gameObject);
+			if (!building && c is MonoBehaviour && c.gameObject.inLevel && c.gameObject.active) Wake((MonoBehaviour)c);
 		}
 
 		internal static void SetActive(GameObject go, bool state, bool recursive)
