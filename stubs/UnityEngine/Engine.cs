@@ -162,11 +162,12 @@ namespace UnityEngine
 			}
 		}
 
-		// Finds a method by name whatever its access, instance or static; null when the behaviour has none.
-		internal static object Call(MonoBehaviour b, string name, params object[] args)
+		// Calls a method by name whatever its access, instance or static, with the argument where it takes one;
+		// null when the behaviour has none.
+		internal static object Call(MonoBehaviour b, string name, object arg = null)
 		{
 			MethodInfo m = Method(b.GetType(), name);
-			return m == null ? null : m.Invoke(m.IsStatic ? null : b, args);
+			return m == null ? null : m.Invoke(m.IsStatic ? null : b, m.GetParameters().Length == 0 ? new object[0] : new object[] { arg });
 		}
 
 		static MethodInfo Method(Type type, string name)
@@ -177,11 +178,10 @@ namespace UnityEngine
 			return m;
 		}
 
+		// Calls the method; one that returns IEnumerator runs as a coroutine.
 		internal static void Send(MonoBehaviour b, string name, object arg)
 		{
-			MethodInfo m = Method(b.GetType(), name);
-			if (m == null) return;
-			IEnumerator routine = m.Invoke(b, m.GetParameters().Length == 0 ? new object[0] : new object[] { arg }) as IEnumerator;
+			IEnumerator routine = Call(b, name, arg) as IEnumerator;
 			if (routine != null) StartCoroutine(b, routine);
 		}
 

@@ -165,11 +165,7 @@ namespace UnityEngine
 
 		public void StartCoroutine(IEnumerator routine) { Engine.StartCoroutine(this, routine); }
 		public void StartCoroutine(string methodName) { StartCoroutine(methodName, null); }
-		public void StartCoroutine(string methodName, object value)
-		{
-			IEnumerator routine = Engine.Call(this, methodName, value == null ? new object[0] : new object[] { value }) as IEnumerator;
-			if (routine != null) StartCoroutine(routine);
-		}
+		public void StartCoroutine(string methodName, object value) { Engine.Send(this, methodName, value); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}
