@@ -6,7 +6,7 @@ public class SelectedMusic : MonoBehaviour {
 	
 	public static SelectedMusic instance_s;
 	// Use this for initialization
-	void Start () {
+	void Awake () {
 		instance_s=this;
 	}
 	
