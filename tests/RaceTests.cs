@@ -105,11 +105,20 @@ public class RaceTests
 		Assert.True(Controller.isControlAble);
 		Assert.All(EnemyManager.enemyArr, e => Assert.True(e.transform.position.z >= car.position.z + 300));
 		car.position = new Vector3(1, 0, 1000);
+		for (int i = 1; i <= 6; i++) Play.Place("Enemy" + i, 0, 20000 + 1000 * i);
 		Play.Place("Police", 0, -30);
 		Play.Do("frames 1");
 		Assert.True(Play.Playing("police"));
-		Play.Do("frames 300");
+		for (int i = 0; i < 300 && Player.life > 0; i++) Play.Do("frames 1");
 		Assert.Equal(0, Player.life);
+		Transform hit = Player.getSelectedCar().transform;
+		Vector3 at = hit.position;
+		Play.Do("frames 10");
+		Assert.NotEqual(0, hit.rotation.y);
+		Assert.InRange(hit.position.z, at.z + 1, at.z + 5);
+		Play.Do("frames 60");
+		Assert.Equal(0, hit.rotation.y);
+		Assert.Equal(at.z + 11.25f, hit.position.z, 2);
 	}
 
 	[Fact]

@@ -16,7 +16,7 @@ public class Test : MonoBehaviour
 		_gameObejct = gameObject;
 	}
 
-	void OnTriggerEnter (Collider other)
+	IEnumerator OnTriggerEnter (Collider other)
 	{
 
 		if (other.gameObject.tag == "Player") {
@@ -31,7 +31,7 @@ public class Test : MonoBehaviour
 				Player.life--;
 				Pause.Begin();
 				for (int i = 0; i < 360; i += 8) {
-					Controller.Wait (0.01f);
+					yield return new WaitForSeconds (0.01f);
 					other.gameObject.transform.rotation = Quaternion.AngleAxis ((i * flag), new Vector3 (0, 1, 0));
 				
 					float _x = other.gameObject.transform.position.x + 0.1f * flag;
@@ -40,7 +40,7 @@ public class Test : MonoBehaviour
 					other.gameObject.transform.position = new Vector3 (_x, other.gameObject.transform.position.y, _z);
 				}
 				other.gameObject.transform.rotation = Quaternion.identity;
-				return;
+				yield break;
 			}
 
 			// 碰撞玩家
