@@ -53,8 +53,14 @@ static class Play
 	{
 		Start(2, car, android);
 		Do("frames 245");
-		for (int i = 1; i <= 6; i++) Place("Enemy" + i, 0, 20000 + 1000 * i);
+		ClearTraffic();
 		return Find("Player").transform;
+	}
+
+	// Moves the six traffic cars far ahead of the car, out of its way.
+	public static void ClearTraffic()
+	{
+		for (int i = 1; i <= 6; i++) Place("Enemy" + i, 0, 20000 + 1000 * i);
 	}
 
 	public static void Do(params string[] commands)

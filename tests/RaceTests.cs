@@ -105,7 +105,7 @@ public class RaceTests
 		Assert.True(Controller.isControlAble);
 		Assert.All(EnemyManager.enemyArr, e => Assert.True(e.transform.position.z >= car.position.z + 300));
 		car.position = new Vector3(1, 0, 1000);
-		for (int i = 1; i <= 6; i++) Play.Place("Enemy" + i, 0, 20000 + 1000 * i);
+		Play.ClearTraffic();
 		Play.Place("Police", 0, -30);
 		Play.Do("frames 1");
 		Assert.True(Play.Playing("police"));
