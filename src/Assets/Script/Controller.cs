@@ -127,7 +127,7 @@ public class Controller : MonoBehaviour
 			dis = 0.3f;
 		}
 			
-		_transform.Rotate(0, (dis-_transform.rotation.y)*1, 0);
+		_transform.Rotate(0, dis-_transform.rotation.y, 0);
 		
 		_transform.Translate (new Vector3 (dis*5,0,0));
 		
@@ -151,7 +151,7 @@ public class Controller : MonoBehaviour
 			dis = 0.3f;
 		}
 		
-		_transform.Rotate(0, (-dis-_transform.rotation.y)*1, 0);
+		_transform.Rotate(0, -dis-_transform.rotation.y, 0);
 		_transform.Translate (new Vector3 (-dis*5,0,0));
 		
 		if (_transform.position.x < -32f) {

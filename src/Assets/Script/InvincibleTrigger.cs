@@ -6,11 +6,11 @@ public class InvincibleTrigger : MonoBehaviour {
 	{
 		if (other.tag == Constant.Player) 
 		{
-			Player.powerupTime=((Time.time));
-			Player.powerupTime_jiasu=((Time.time));
+			Player.powerupTime=Time.time;
+			Player.powerupTime_jiasu=Time.time;
 			ItemManager.ItemId =0;
 			Player.addItem(1);
-			Player.powerup_invincible=(true);	
+			Player.powerup_invincible=true;	
 			Destroy(gameObject);
 		}	
 	}

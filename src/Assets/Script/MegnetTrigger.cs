@@ -11,12 +11,12 @@ public class MegnetTrigger : MonoBehaviour {
 	{
 		if (other.tag == Constant.Player)
 		{
-			Player.powerupTime=((Time.time));
-		Player.powerupTime_xitie=((Time.time));
+			Player.powerupTime=Time.time;
+		Player.powerupTime_xitie=Time.time;
 		ItemManager.ItemId = 0;
 			Player.addItem(1);
 			
-			Player.powerup_megnet=((true));	
+			Player.powerup_megnet=true;	
 			Destroy(gameObject);
 		}
 	}

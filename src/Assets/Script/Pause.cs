@@ -5,7 +5,7 @@ public class Pause : MonoBehaviour {
 	public static bool isEnabled = false;
 
 	void Update () {
-		if (isEnabled && Time.time >= startTime + (2.0) - Player.time_pause) {
+		if (isEnabled && Time.time >= startTime + 2.0 - Player.time_pause) {
 			End();
 		}
 	}

@@ -15,7 +15,7 @@ public class Player : MonoBehaviour
 	
 	public static float ratio = 0.1f;
 	
-	public static int gameState = 1;
+	public static int gameState = Constant.State_Normal;
 	public static bool isSleep = false;
 
 	public static float gameTime = 0.0f;
@@ -176,8 +176,7 @@ public class Player : MonoBehaviour
 				isSleep = false;
 			}
 			if (invincible) {
-				float t = 0;
-				t = Time.time; //当前时间
+				float t = Time.time; //当前时间
 				bool visible = false;
 
 				if ((Mathf.Floor (t*80)) % 8 == 0) {
@@ -199,8 +198,7 @@ public class Player : MonoBehaviour
 
 	void updatePowerup() {
 		if (powerup_invisible) {
-			float t = 0;
-			t = Time.time; //当前时间
+			float t = Time.time; //当前时间
 			bool visible = true;
 			if ((Mathf.Floor (t*20)) % 5 == 0) {
 				visible = false;

@@ -62,7 +62,7 @@ public class RoadManager : MonoBehaviour
 		int sum = 0;
 		for (int i=0; i < RoadNum; i++) {
 
-			GameObject[] temp_road = new GameObject[8];
+			GameObject[] temp_road = new GameObject[ROAD_SINGLE_NUM];
 			switch (i) {
 			case 0: r_x = 0.0f; r_y = 180.0f; break;
 			case 1: r_x = 270.0f; r_y = 0.0f; break;
