@@ -12,9 +12,9 @@ public class CarSelectTests
 		PlayerPrefs.SetString("CarModel3", "car3|2|1|3|4|2500|0");
 		Play.Load(0);
 		Play.Do("click Play", "frames 15", "click Prev");
-		Assert.Equal(1, CarShower.selecetIndex);
+		Assert.Equal(1, CarShower.selectedIndex);
 		Play.Do("click Next", "click Next", "click Next", "frames 40");
-		Assert.Equal(3, CarShower.selecetIndex);
+		Assert.Equal(3, CarShower.selectedIndex);
 		Assert.Equal(new float[] { 45, 135, 90, 180 }, new[] { "ACC_label", "SPD_label", "LIFE_label", "CTRL_label" }.Select(n => Play.Find(n).transform.localScale.x));
 		Assert.Equal("2500", Play.Text("Price_label"));
 		Assert.Equal(100, Play.Find("Car3").transform.position.z, 3);
@@ -24,7 +24,7 @@ public class CarSelectTests
 		Assert.NotNull(Play.Find("Buy_Button"));
 		Assert.Null(Play.Find("Play_Button"));
 		Play.Do("touch Began 200 240", "frames 1", "touch Moved 350 240", "frames 1", "touch none", "frames 40");
-		Assert.Equal(2, CarShower.selecetIndex);
+		Assert.Equal(2, CarShower.selectedIndex);
 		Assert.Equal("1250", Play.Text("Price_label"));
 		Assert.Equal(0, Play.Find("Car2").transform.position.x, 3);
 	}

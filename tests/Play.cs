@@ -42,7 +42,7 @@ static class Play
 
 	public static void Load(int level, int car = 1, bool android = false)
 	{
-		CarShower.selecetIndex = car;
+		CarShower.selectedIndex = car;
 		Engine.platform = android ? RuntimePlatform.Android : RuntimePlatform.LinuxPlayer;
 		Levels.Register();
 		Engine.Load(level);

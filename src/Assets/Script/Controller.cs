@@ -33,7 +33,7 @@ public class Controller : MonoBehaviour
 		{
 			SoundsManager.instance.Run_Sound();
 		
-			var _posz = _transform.position.z + Constant.PLAYR_SPEED * 0.03f * Player.getRatio() * Player.getTimeDelea();
+			var _posz = _transform.position.z + Constant.PLAYER_SPEED * 0.03f * Player.getRatio() * Player.getTimeRatio();
 			_transform.position = new Vector3(_transform.position.x, _transform.position.y, _posz);		
 			if(isPc)
 		 	{

@@ -41,7 +41,7 @@ public class EnemyAI : MonoBehaviour {
 			
 			if(_gameObject.GetComponent<Move>().isSleep)
 				return;
-			var setX = transform.position.x + (player.transform.position.x - _gameObject.transform.position.x) * 0.01f * Player.getTimeDelea();
+			var setX = transform.position.x + (player.transform.position.x - _gameObject.transform.position.x) * 0.01f * Player.getTimeRatio();
 			transform.position = new Vector3(setX,transform.position.y,transform.position.z); 
 		}
 	}  

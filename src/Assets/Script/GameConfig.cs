@@ -131,17 +131,17 @@ public class GameConfig : MonoBehaviour
 		//解锁功能
 		
 		public static void unlockCar(){
-			var cardata = AssetsManager.carData [CarShower.selecetIndex];
+			var cardata = AssetsManager.carData [CarShower.selectedIndex];
 				cardata.unLock = true;
-				AssetsManager.carData[CarShower.selecetIndex]=cardata;
-				var _info = localData[CarShower.selecetIndex - 1];
+				AssetsManager.carData[CarShower.selectedIndex]=cardata;
+				var _info = localData[CarShower.selectedIndex - 1];
 			   	string[] _carList = _info.Split ("|" [0]);
 				
 				_carList[6] = "1";
 				
 				var _data = _carList[0]+"|"+_carList[1]+"|"+_carList[2]+"|"+_carList[3]+"|"+_carList[4]+"|"+_carList[5]+"|"+_carList[6];
-				localData[CarShower.selecetIndex - 1] = _data;
-                PlayerPrefs.SetString("CarModel" + CarShower.selecetIndex, localData[CarShower.selecetIndex - 1]);
+				localData[CarShower.selectedIndex - 1] = _data;
+                PlayerPrefs.SetString("CarModel" + CarShower.selectedIndex, localData[CarShower.selectedIndex - 1]);
 				SelectCarUI.instance.changeSelect();
 		}
 	}

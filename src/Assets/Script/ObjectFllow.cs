@@ -39,15 +39,15 @@ public class ObjectFllow : MonoBehaviour {
 							_transform.position = new Vector3 (_transform.position.x, _transform.position.y, _player.transform.position.z - 200);
 						}	
                         if (Player.getRatio() < 0.8f) {
-                            var posZ = (_transform.position.z + Constant.PLAYR_SPEED * 1.25f * 0.02f * Player.getRatio() * Player.getTimeDelea());
+                            var posZ = (_transform.position.z + Constant.PLAYER_SPEED * 1.25f * 0.02f * Player.getRatio() * Player.getTimeRatio());
                         
                             _transform.position = new Vector3(_transform.position.x, _transform.position.y, posZ);
                         }else if(Player.getRatio() + 0.01f > 1.015f){
-                            var posZ = (_transform.position.z + Constant.PLAYR_SPEED * 1.25f * 0.02f * Player.getTimeDelea());
+                            var posZ = (_transform.position.z + Constant.PLAYER_SPEED * 1.25f * 0.02f * Player.getTimeRatio());
                         
                             _transform.position = new Vector3(_transform.position.x, _transform.position.y, posZ);
                         } else {
-                            var posZ = (_transform.position.z + Constant.PLAYR_SPEED * 1.65f*0.02f*(Player.getRatio()+0.02f)*Player.getTimeDelea());
+                            var posZ = (_transform.position.z + Constant.PLAYER_SPEED * 1.65f*0.02f*(Player.getRatio()+0.02f)*Player.getTimeRatio());
                         
                             _transform.position = new Vector3(_transform.position.x, _transform.position.y, posZ);
                         }

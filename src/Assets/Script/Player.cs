@@ -87,20 +87,20 @@ public class Player : MonoBehaviour
 	public IEnumerator initPlayer ()
 	{
 		GameObject car = GameObject.Find ("car");
-		selectedCar = GameObject.Find ("Car" + CarShower.selecetIndex);
+		selectedCar = GameObject.Find ("Car" + CarShower.selectedIndex);
 		selectedCar.transform.position = car.transform.position;
 		selectedCar.transform.rotation = car.transform.rotation;
 		selectedCar.transform.parent = transform;
 		selectedCar.tag = Constant.Player;
 		Destroy (GameObject.Find ("car"));
 		
-		carData = AssetsManager.carData [CarShower.selecetIndex];
+		carData = AssetsManager.carData [CarShower.selectedIndex];
 		
 		maxSpeed = speedArr [int.Parse (carData.maxSpeed)];
 		aSpeed = int.Parse (carData.aSpeed);
 		control = int.Parse (carData.control);
 		for (int i = 1; i <= CarNum; i ++) {
-			if (i != CarShower.selecetIndex) {
+			if (i != CarShower.selectedIndex) {
 				Destroy (GameObject.Find ("Car" + i));
 			}
 		}
@@ -251,7 +251,7 @@ public class Player : MonoBehaviour
 		return ratio0;
 	}
 
-	public static float getTimeDelea() {
+	public static float getTimeRatio() {
 		float ratio0 = 0.02f * (Time.time - gameTime - Player.time_pause);
 
 		if (ratio0 < 1f) {

@@ -8,12 +8,12 @@ public class Test : MonoBehaviour
 	public int BonusType = 1; // 1xitie 2jiasu 3yinshen
 
 	public bool isBonus = false;
-	private GameObject _gameObejct;
+	private GameObject _gameObject;
 
 	void Awake ()
 	{
 		this.collider.isTrigger = true;
-		_gameObejct = gameObject;
+		_gameObject = gameObject;
 	}
 
 	IEnumerator OnTriggerEnter (Collider other)
@@ -22,11 +22,11 @@ public class Test : MonoBehaviour
 		if (other.gameObject.tag == "Player") {
 
 			//碰撞警车
-			if (_gameObejct.tag == "Police") {
+			if (_gameObject.tag == "Police") {
 				print ("Player.life 1: " + Player.life);
 
 				// 碰撞者是左边还是右边
-				int flag = other.gameObject.transform.position.x > _gameObejct.transform.position.x ? 1 : -1;
+				int flag = other.gameObject.transform.position.x > _gameObject.transform.position.x ? 1 : -1;
 				//跌倒
 				Player.life--;
 				Pause.Begin();
@@ -48,20 +48,20 @@ public class Test : MonoBehaviour
 				print ("Player.life 2: " + Player.life);
 				Player.life--;
 				Pause.Begin();
-				StartCoroutine (CollideAnimation (other.gameObject, _gameObejct));
-				_gameObejct.GetComponent<Move> ().isSleep = true;
+				StartCoroutine (CollideAnimation (other.gameObject, _gameObject));
+				_gameObject.GetComponent<Move> ().isSleep = true;
 			} else if(Player.powerup_invincible){
-				StartCoroutine (collideAnimation (other.gameObject , _gameObejct));
+				StartCoroutine (collideAnimation (other.gameObject , _gameObject));
 			}
 
 		} else if (checkIsEnemy(other.gameObject)) {
-		_gameObejct.GetComponent<Move> ().isSleep = true;
-		EnemyManager.ResetEnemy (_gameObejct);
+		_gameObject.GetComponent<Move> ().isSleep = true;
+		EnemyManager.ResetEnemy (_gameObject);
 		}
 	}
 
 	private bool checkIsEnemy(GameObject other) {
-		if (other.tag == "Enemy" && _gameObejct.tag == "Enemy") {
+		if (other.tag == "Enemy" && _gameObject.tag == "Enemy") {
 			return true;
 		} else {
 			return false;

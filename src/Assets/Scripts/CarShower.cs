@@ -6,8 +6,8 @@ public class CarShower : MonoBehaviour {
 	private Vector3 rotVec=new Vector3(282,-180,-123.2474f);	
 	private Vector3 locRotVec=new Vector3(270,64,0);	
 	
-	public static int selecetIndex=1;
-	private bool teached=false;
+	public static int selectedIndex=1;
+	private bool touched=false;
 	
 	public Texture texture_start;
 	public Texture texture_buy;
@@ -60,22 +60,22 @@ public class CarShower : MonoBehaviour {
 			if(Input.GetTouch(0).phase == TouchPhase.Began){
 				oldLocal.x=Input.GetTouch(0).position.x;	
 				oldLocal.y=Input.GetTouch(0).position.y;	
-				teached=true;
+				touched=true;
 			}else if(Input.GetTouch(0).phase==TouchPhase.Ended){
-				teached=false;
+				touched=false;
 			}
 				
 		}
 		
-		if(teached){
+		if(touched){
 			if((Input.GetTouch(0).position.x-oldLocal.x>100)){
 				oldLocal.x=Input.GetTouch(0).position.x;	
-				teached=false;
+				touched=false;
 				prevCar();
 				SelectCarUI.instance.changeSelect();
 			}else if((oldLocal.x-Input.GetTouch(0).position.x)>100){
 				oldLocal.x=Input.GetTouch(0).position.x;	
-				teached=false;
+				touched=false;
 				nextCar();
 				SelectCarUI.instance.changeSelect();
 		
@@ -85,20 +85,20 @@ public class CarShower : MonoBehaviour {
 	}
 	
 	public void nextCar(){
-		selecetIndex++;
+		selectedIndex++;
 		
-		if(selecetIndex>MAX_CARS){	
-			selecetIndex=MAX_CARS;
+		if(selectedIndex>MAX_CARS){	
+			selectedIndex=MAX_CARS;
 			return;
 		}
 		tweenCar();
 	}
 	
 	public void prevCar(){
-		selecetIndex--;
+		selectedIndex--;
 		
-		if(selecetIndex<1){
-			selecetIndex=1;
+		if(selectedIndex<1){
+			selectedIndex=1;
 			return;
 		}
 		tweenCar();
@@ -111,8 +111,8 @@ public class CarShower : MonoBehaviour {
 		GameObject tempGameObject=null;
 	
 		
-		if(selecetIndex>cNum){
-			selecetIndex=cNum;	
+		if(selectedIndex>cNum){
+			selectedIndex=cNum;	
 		}
 		
 		if(_selectObject!=null){
@@ -121,7 +121,7 @@ public class CarShower : MonoBehaviour {
 			_selectObject=null;
 		}
 			
-		_selectObject=GameObject.Find("Car"+selecetIndex);	
+		_selectObject=GameObject.Find("Car"+selectedIndex);	
 		
 		if(_selectObject==null){
 			return;
@@ -135,7 +135,7 @@ public class CarShower : MonoBehaviour {
 				continue;	
 			}
 			
-			if(i==selecetIndex){//current
+			if(i==selectedIndex){//current
 				iTween.ScaleTo(tempGameObject,iTween.Hash("z",20,"y",20,"x",20,"time",0.5));
 				
 				iTween.MoveTo(tempGameObject, iTween.Hash("z",posVec.z,"y",posVec.y,"x",posVec.x, "time", 0.5));	
@@ -143,15 +143,15 @@ public class CarShower : MonoBehaviour {
 				
 			}else{// not curent	
 				
-					if(selecetIndex>1){	
-							if(i<selecetIndex){								
-								iTween.MoveTo(tempGameObject,iTween.Hash("islocal",true,"z",90,"y",20,"x",(i-selecetIndex)*90,"time",0.5));
-							}else if(i>selecetIndex){
-								iTween.MoveTo(tempGameObject,iTween.Hash("islocal",true,"z",90,"y",20,"x",(i-selecetIndex)*90,"time",0.5));
+					if(selectedIndex>1){	
+							if(i<selectedIndex){								
+								iTween.MoveTo(tempGameObject,iTween.Hash("islocal",true,"z",90,"y",20,"x",(i-selectedIndex)*90,"time",0.5));
+							}else if(i>selectedIndex){
+								iTween.MoveTo(tempGameObject,iTween.Hash("islocal",true,"z",90,"y",20,"x",(i-selectedIndex)*90,"time",0.5));
 							}
 					}else{
 						
-						if(i!=selecetIndex){
+						if(i!=selectedIndex){
 							iTween.MoveTo(tempGameObject,iTween.Hash("islocal",true,"z",90,"y",20,"x",(90*(i-1)),"time",0.5));
 						}
 					

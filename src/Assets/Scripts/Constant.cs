@@ -16,7 +16,7 @@ public class Constant {
 	
 	//game constant
 	public static int MaxSpeed=250;
-	public static int PLAYR_SPEED=150;
+	public static int PLAYER_SPEED=150;
 	
 	
 	//language

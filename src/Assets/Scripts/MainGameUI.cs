@@ -76,7 +76,7 @@ public class MainGameUI : MonoBehaviour {
 	void onResumeClick(){
 		Player.gameState=Constant.State_Normal;
 	
-		gameResurm();
+		gameResume();
 	}
 	
 	
@@ -130,7 +130,7 @@ public class MainGameUI : MonoBehaviour {
 		Player.time_pause_start=Time.time;
 	}
 	
-	void gameResurm(){
+	void gameResume(){
 		pausePanel.SetActiveRecursively(false);
 		
 		Player.time_pause=Time.time-Player.time_pause_start;

@@ -25,7 +25,7 @@ public class SelectCarUI : MonoBehaviour {
 	void Start () {
 		SelectedMusic.instance_s.SeleBg_sound();		
 		
-		CarShower.selecetIndex=1;
+		CarShower.selectedIndex=1;
 		CarShower.instance.tweenCar();
 		changeSelect();
 	}
@@ -64,7 +64,7 @@ public class SelectCarUI : MonoBehaviour {
 	}
 	
 	private bool checkCoins(){
-		CarModel carData=AssetsManager.carData[CarShower.selecetIndex];
+		CarModel carData=AssetsManager.carData[CarShower.selectedIndex];
 		if(carData==null){
 			return false;
 		}
@@ -90,7 +90,7 @@ public class SelectCarUI : MonoBehaviour {
 			return;	
 		}
 		
-		CarModel carData=AssetsManager.carData[CarShower.selecetIndex];
+		CarModel carData=AssetsManager.carData[CarShower.selectedIndex];
 		
 		if(carData==null){
 			return;
@@ -104,11 +104,11 @@ public class SelectCarUI : MonoBehaviour {
 		CTRL_label.transform.localScale=new Vector3(int.Parse(carData.control)*45,25,1);
 		
 		CoinNum_label.text = PlayerPrefs.GetInt("coins")+string.Empty;
-		Price_label.text = (AssetsManager.carIsLock(CarShower.selecetIndex) == true) ? "OWNED" :  string.Empty+carData.price;
+		Price_label.text = (AssetsManager.carIsLock(CarShower.selectedIndex) == true) ? "OWNED" :  string.Empty+carData.price;
 
 		
 		for(int i=1;i<=3;i++){
-			if(i==CarShower.selecetIndex){
+			if(i==CarShower.selectedIndex){
 				Play_Button.SetActiveRecursively(AssetsManager.carIsLock(i));
 				Buy_Button.SetActiveRecursively (!AssetsManager.carIsLock(i));
 				names[i-1].SetActiveRecursively(true);

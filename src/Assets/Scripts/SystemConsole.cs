@@ -1,7 +1,7 @@
 using UnityEngine;
 
 public class Console: MonoBehaviour {
-	private GameObject _gameObejct;
+	private GameObject _gameObject;
 	
 private static float accum = 0; 	
 private static float frames = 0; 	
