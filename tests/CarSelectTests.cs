@@ -44,8 +44,8 @@ public class CarSelectTests
 		Assert.NotNull(Play.Find("Play_Button"));
 		Play.Relaunch();
 		GameConfig.getLocalConfig();
-		Assert.True(AssetsManager.carIsLock(2));
-		Assert.False(AssetsManager.carIsLock(3));
+		Assert.True(AssetsManager.carIsUnlocked(2));
+		Assert.False(AssetsManager.carIsUnlocked(3));
 	}
 
 	[Fact]

@@ -10,14 +10,14 @@ public class GameConfigTests
 		Play.Fresh();
 		GameConfig.getLocalConfig();
 		Assert.Equal("car2|2|2|2|2|1250|0", PlayerPrefs.GetString("CarModel2", ""));
-		Assert.True(AssetsManager.carIsLock(1));
-		Assert.False(AssetsManager.carIsLock(2));
-		Assert.False(AssetsManager.carIsLock(3));
+		Assert.True(AssetsManager.carIsUnlocked(1));
+		Assert.False(AssetsManager.carIsUnlocked(2));
+		Assert.False(AssetsManager.carIsUnlocked(3));
 		Assert.Equal("3", AssetsManager.carData[3].aSpeed);
 		PlayerPrefs.SetString("CarModel3", "car3|2|3|3|2|99|1");
 		GameConfig.getLocalConfig();
 		Assert.Equal("99", AssetsManager.carData[3].price);
-		Assert.True(AssetsManager.carIsLock(3));
+		Assert.True(AssetsManager.carIsUnlocked(3));
 	}
 
 	[Fact]

@@ -104,15 +104,15 @@ public class SelectCarUI : MonoBehaviour {
 		CTRL_label.transform.localScale=new Vector3(int.Parse(carData.control)*45,25,1);
 		
 		CoinNum_label.text = PlayerPrefs.GetInt("coins")+string.Empty;
-		Price_label.text = (AssetsManager.carIsLock(CarShower.selectedIndex) == true) ? "OWNED" :  string.Empty+carData.price;
+		Price_label.text = (AssetsManager.carIsUnlocked(CarShower.selectedIndex) == true) ? "OWNED" :  string.Empty+carData.price;
 
 		
 		for(int i=1;i<=3;i++){
 			if(i==CarShower.selectedIndex){
-				Play_Button.SetActiveRecursively(AssetsManager.carIsLock(i));
-				Buy_Button.SetActiveRecursively (!AssetsManager.carIsLock(i));
+				Play_Button.SetActiveRecursively(AssetsManager.carIsUnlocked(i));
+				Buy_Button.SetActiveRecursively (!AssetsManager.carIsUnlocked(i));
 				names[i-1].SetActiveRecursively(true);
-				locks[i-1].SetActiveRecursively(!AssetsManager.carIsLock(i));
+				locks[i-1].SetActiveRecursively(!AssetsManager.carIsUnlocked(i));
 			}else{
 				names[i-1].SetActiveRecursively(false);
 				locks[i-1].SetActiveRecursively(false);

@@ -15,7 +15,7 @@ public class AssetsManager : MonoBehaviour
 	public static void init(){		
 	}
 	
-	public static bool carIsLock(int index){
+	public static bool carIsUnlocked(int index){
 		CarModel carData=AssetsManager.carData[index];
 		if(carData==null){
 			return false;
