@@ -228,25 +228,25 @@ public class MainGameUI : MonoBehaviour {
 	}
 	
 	public void showIcon(){
-		float ttt1=0;
-		float ttt2=0;
-		float ttt3=0;
+		float time_yinshen=0;
+		float time_xitie=0;
+		float time_jiasu=0;
 		
 		if(Player.gameState==Constant.State_Pause){
-			ttt1=Time.time-Player.powerupTime_yinshen-Player.time_pause;
-			ttt2=Time.time-Player.powerupTime_xitie-Player.time_pause;
-			ttt3=Time.time-Player.powerupTime_jiasu-Player.time_pause;
+			time_yinshen=Time.time-Player.powerupTime_yinshen-Player.time_pause;
+			time_xitie=Time.time-Player.powerupTime_xitie-Player.time_pause;
+			time_jiasu=Time.time-Player.powerupTime_jiasu-Player.time_pause;
 		}		
 		if(Player.gameState==Constant.State_Normal){
-			ttt1=Time.time-Player.powerupTime_yinshen;
-			ttt2=Time.time-Player.powerupTime_xitie;
-			ttt3=Time.time-Player.powerupTime_jiasu;
+			time_yinshen=Time.time-Player.powerupTime_yinshen;
+			time_xitie=Time.time-Player.powerupTime_xitie;
+			time_jiasu=Time.time-Player.powerupTime_jiasu;
 		}
 		
 		if(Player.powerupTime_yinshen!=0){
-			if(ttt1>0&&ttt1<=15){
+			if(time_yinshen>0&&time_yinshen<=15){
 					
-				if((ttt1 > 14 && ttt1 <=15 )||(ttt1 >= 12 && ttt1 <= 13 )||(ttt1 >= 0 && ttt1 <11)){					
+				if((time_yinshen > 14 && time_yinshen <=15 )||(time_yinshen >= 12 && time_yinshen <= 13 )||(time_yinshen >= 0 && time_yinshen <11)){					
 					itemIcon1.SetActiveRecursively(true);
 				}else{
 					itemIcon1.SetActiveRecursively(false);
@@ -260,8 +260,8 @@ public class MainGameUI : MonoBehaviour {
 		
 		
 		if(Player.powerupTime_xitie!=0){
-			if(ttt2>0&&ttt2<=15){
-				if((ttt2 > 14 && ttt2 <=15 )||(ttt2 >= 12 && ttt2 <= 13 )||(ttt2 >= 0 && ttt2 <11)){
+			if(time_xitie>0&&time_xitie<=15){
+				if((time_xitie > 14 && time_xitie <=15 )||(time_xitie >= 12 && time_xitie <= 13 )||(time_xitie >= 0 && time_xitie <11)){
 					itemIcon2.SetActiveRecursively(true);
 				}else{
 					itemIcon2.SetActiveRecursively(false);
@@ -274,8 +274,8 @@ public class MainGameUI : MonoBehaviour {
 		}
 		
 		if(Player.powerupTime_jiasu!=0){
-			if(ttt3>0&&ttt3<=15){
-				if((ttt3 > 14 && ttt3 <=15 )||(ttt3 >= 12 && ttt3 <= 13 )||(ttt3 >= 0 && ttt3 <11)){
+			if(time_jiasu>0&&time_jiasu<=15){
+				if((time_jiasu > 14 && time_jiasu <=15 )||(time_jiasu >= 12 && time_jiasu <= 13 )||(time_jiasu >= 0 && time_jiasu <11)){
 					itemIcon3.SetActiveRecursively(true);
 				}else{
 					itemIcon3.SetActiveRecursively(false);
@@ -289,28 +289,28 @@ public class MainGameUI : MonoBehaviour {
 	}
 	
 	public void showTime(){
-		int tt=(int) Player.time;
+		int seconds=(int) Player.time;
 		
-		string ss1=string.Empty;
-		string s12=string.Empty;
-		string s13=string.Empty;
+		string hh=string.Empty;
+		string mm=string.Empty;
+		string ss=string.Empty;
 		
-		if(tt/3600<10)
-		ss1="0"+tt/3600;
+		if(seconds/3600<10)
+		hh="0"+seconds/3600;
 		else
-		ss1=string.Empty+tt/3600;
+		hh=string.Empty+seconds/3600;
 		
-		if(tt/60%60<10)
-		s12="0"+tt/60%60;
+		if(seconds/60%60<10)
+		mm="0"+seconds/60%60;
 		else
-		s12=string.Empty+tt/60%60;
+		mm=string.Empty+seconds/60%60;
 		
-		if(tt%60<10)
-		s13="0"+tt%60;
+		if(seconds%60<10)
+		ss="0"+seconds%60;
 		else
-		s13=string.Empty+tt%60;
+		ss=string.Empty+seconds%60;
 		
-		str_time=ss1+":"+s12+":"+s13;
+		str_time=hh+":"+mm+":"+ss;
 		
 	}
 }

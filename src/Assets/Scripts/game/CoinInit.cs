@@ -36,11 +36,11 @@ public class CoinInit : MonoBehaviour {
 	}
 	
 	public static void resetPosition(){
-		GameObject gg;
+		GameObject coin;
 		for(int i=0;i<_coinList.Length;i++)
 		{
-			gg=_coinList[i];
-			gg.transform.position=getCoinPosition(i);
+			coin=_coinList[i];
+			coin.transform.position=getCoinPosition(i);
 		}
 	}
 }
